@@ -1,0 +1,22 @@
+#region "Using"
+using System;
+#endregion
+
+namespace BelvaNor.SoldeNix
+{
+    /// <summary>
+    /// Collection whose items carry their own key in GUID.
+    /// </summary>
+    [Serializable]
+    public class GuidObjectCollection<TElementType> : GuidDictionary<TElementType>
+        where TElementType: IGuidIdentifiedObject
+    {
+        #region "Methods"
+        public void Add(TElementType Element)
+        {
+            // Locks nothing, unlike the base Add; a duplicate GUID throws ArgumentException.
+            this.collection.Add(Element.GUID , Element);
+        }
+        #endregion
+    }
+}
