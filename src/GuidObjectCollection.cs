@@ -14,8 +14,8 @@ namespace BelvaNor.SoldeNix
         #region "Methods"
         public void Add(TElementType Element)
         {
-            // Locks nothing, unlike the base Add; a duplicate GUID throws ArgumentException.
-            this.collection.Add(Element.GUID , Element);
+            // Takes the base Add's lock; a duplicate GUID throws ArgumentException.
+            base.Add(Element.GUID, Element);
         }
         #endregion
     }
