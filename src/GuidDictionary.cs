@@ -190,7 +190,7 @@ namespace BelvaNor.SoldeNix
 
                 // On failure Key is Guid.Empty, so a miss can't be told from an entry stored under
                 // the empty Guid without the return value.
-                Key = new Guid("{00000000-0000-0000-0000-000000000000}");
+                Key = Guid.Empty;
                 return false;
             }
         }
