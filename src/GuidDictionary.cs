@@ -224,9 +224,9 @@ namespace BelvaNor.SoldeNix
                 {
                     Dictionary<Guid, TElementType>.ValueCollection CollValue = collection.Values;
                     List<TElementType> ValueList = new List<TElementType>();
-                    foreach (TElementType ElementType in CollValue)
+                    foreach (TElementType Element in CollValue)
                     {
-                        ValueList.Add(ElementType);
+                        ValueList.Add(Element);
                     }
                     return ValueList;
                 }
